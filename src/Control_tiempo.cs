@@ -1,0 +1,94 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Counts a 60-second round down and shows it as two digit sprites; objeto points at the last
+/// instance awakened.
+/// </summary>
+public class Control_tiempo : MonoBehaviour {
+
+	public static Control_tiempo objeto;
+	private float tiempo = 60.0f;
+
+	private int actualtime;
+	public GameObject img_decenas;
+	public GameObject img_unidades;
+	public Sprite[] numeros;
+
+	void Awake(){
+		objeto = this;
+	}
+
+	private bool ingame;
+	public void playtime(){
+		ingame = true;
+	}
+	public void pause_time(){
+		ingame = false;
+	}
+
+
+	/// <summary>
+	/// Sends lives, shields and the remaining whole seconds as the round's points, then resets the
+	/// clock to 60 and stops it.
+	/// </summary>
+	public void stoptime(){
+		int escudo_ = escudo.objeto.GetNumEscudos ();
+		float vida_kato = player_vida.objeto_vida.Getvida ();
+		float vida_golem = GolemVida.objeto.Getvida ();
+		puntajeGeneral.objeto.SendPoints ((int)vida_kato, (int)vida_golem, escudo_, (int)tiempo);
+		setimage(60);
+		tiempo = 60.0f;
+		ingame = false;
+	}
+
+	public int gettime(){
+		return (int)tiempo;
+	}
+
+
+
+	void Update () {
+		if (ingame) {
+			tiempo -= Time.deltaTime;
+			setimage ((int)tiempo);
+			// finishtime runs before stoptime, so the round result is decided from the lives
+			// before the points are sent.
+			if (tiempo <= 0) {
+				finishtime ();
+				stoptime ();
+			}
+				
+		}
+
+	}
+
+	/// <summary>
+	/// numeros needs ten sprites, indexed 0 to 9; for 47, decenas is 4 and unidades is 7.
+	/// </summary>
+	void setimage(int numero){
+		if (numero != actualtime){
+			int decenas = numero/10;
+			int unidades = numero%10;
+			img_decenas.GetComponent<Image>().sprite = numeros[decenas];
+			img_unidades.GetComponent<Image>().sprite = numeros[unidades];
+			actualtime = numero;
+		}
+
+	}
+
+
+	void finishtime(){
+		float vida_golem = GolemVida.objeto.Getvida ();
+		float vida_kato = player_vida.objeto_vida.Getvida ();
+		// The player wins only with strictly more life than the golem; a tie counts as a loss.
+		ControlGame.objeto.nexlevel (vida_golem < vida_kato);
+
+		}
+
+	public void get_puntos_round(){
+
+
+
+	}
+}
