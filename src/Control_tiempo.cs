@@ -52,11 +52,10 @@ public class Control_tiempo : MonoBehaviour {
 		if (ingame) {
 			tiempo -= Time.deltaTime;
 			setimage ((int)tiempo);
-			// finishtime runs before stoptime, so the round result is decided from the lives
-			// before the points are sent.
+			// finishtime decides the round from the lives; nexlevel then calls stoptime, which
+			// sends the points with the time left.
 			if (tiempo <= 0) {
 				finishtime ();
-				stoptime ();
 			}
 				
 		}

@@ -202,10 +202,7 @@ public class control_game_general : MonoBehaviour
 	}
 
 	private  float time_to_sign_in = 2f;
-	/// <summary>
-	/// Lowercase update is not a Unity message, so this only runs if called by name.
-	/// </summary>
-	void update(){
+	void Update(){
 		if (time_to_sign_in > 0) {
 			time_to_sign_in -= Time.deltaTime;
 		} else if (time_to_sign_in > -10) {
