@@ -12,7 +12,7 @@ namespace GooglePlayGames.BasicApi
 {
     public class PlayGamesClientConfiguration
     {
-        public readonly string[] scopes;
+        internal readonly string[] scopes;
         PlayGamesClientConfiguration(string[] scopes) { this.scopes = scopes; }
 
         public class Builder
