@@ -73,7 +73,7 @@ public static class Partida
 
     static void Pulsar(string nombre)
     {
-        if (!Escenas.botones.TryGetValue(nombre, out var boton) || boton.objeto == null)
+        if (!Escenas.botones.TryGetValue(nombre, out var boton))
             Console.WriteLine("no button " + nombre + " in this scene");
         else if (!boton.objeto.activeInHierarchy)
             Console.WriteLine("button " + nombre + " is hidden");
