@@ -26,10 +26,7 @@ public static class Escenas
     {
         Arena(false);
         var game = Con<ControlGame>("ControlGame");
-        game.joystick = joystick;
-        game.botonsalto = botones["jump"].objeto;
-        game.botonfire = botones["fire"].objeto;
-        game.botonescudo = botones["shield"].objeto;
+        (game.joystick, game.botonsalto, game.botonfire, game.botonescudo) = Controles();
         game.round1 = Letrero("round1");
         game.round2 = Letrero("round2");
         game.round3 = Letrero("round3");
@@ -68,10 +65,7 @@ public static class Escenas
         Arena(true);
         GameObject.Find("Golem GameAnims").AddComponent<pausar_animacion>();
         var tutorial = Con<control_tutorial>("control_tutorial");
-        tutorial.joystick = joystick;
-        tutorial.botonsalto = botones["jump"].objeto;
-        tutorial.botonfire = botones["fire"].objeto;
-        tutorial.botonescudo = botones["shield"].objeto;
+        (tutorial.joystick, tutorial.botonsalto, tutorial.botonfire, tutorial.botonescudo) = Controles();
         tutorial.tutorial = Letrero("tutorial");
         tutorial.fight = Letrero("fight");
         tutorial.ready = Letrero("ready");
@@ -206,6 +200,10 @@ public static class Escenas
             if (!tutorial) pieza.AddComponent<ActivadorSkyn>();
         }
     }
+
+    // The touch controls that both scenes' controllers hide and show.
+    static (GameObject, GameObject, GameObject, GameObject) Controles() =>
+        (joystick, botones["jump"].objeto, botones["fire"].objeto, botones["shield"].objeto);
 
     static T Con<T>(string nombre) where T : Component => new GameObject(nombre).AddComponent<T>();
 

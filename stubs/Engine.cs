@@ -96,7 +96,6 @@ namespace UnityEngine
         static void Cargar(string nombre)
         {
             foreach (GameObject g in objects.Where(g => !g.kept).ToList()) Destroy(g);
-            rutinas.RemoveAll(r => r.dueño.destroyed);
             Console.WriteLine("scene " + nombre);
             EnLote(escenas[nombre]);
         }
