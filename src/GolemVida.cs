@@ -81,14 +81,14 @@ public class GolemVida : MonoBehaviour {
         if (aumentar_vida)
         {
             time_aumento += Time.deltaTime;
-            // Refill waits 3 s, then climbs at 50 per second; the bar is capped at 100 but vida
-            // itself can end slightly above 100.
+            // Refill waits 3 s, then climbs at 50 per second and is clamped at 100.
             if (time_aumento > 3)
             {
                 vida += 50 * Time.deltaTime;
                 Barra.value = vida;
                 if (vida > 100)
                 {
+                    vida = 100;
                     Barra.value = 100;
                     aumentar_vida = false;
                     time_aumento = 0f;

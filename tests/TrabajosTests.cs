@@ -180,6 +180,11 @@ public class TrabajosTests : Juego
         Assert.Equal(100, VidaKato);
         Assert.Equal(2, GolemVida.objeto.getlevel());
         Assert.Equal(2, player_vida.objeto_vida.getlevel());
+
+        // Round 2: five specials of 20, 3 s apart, take the refilled golem to 0.
+        J("wait 6.4");
+        for (int i = 0; i < 5; i++) J("press special", "wait 3");
+        Assert.True(Arriba("katowin"));
     }
 
     [Fact]
