@@ -15,7 +15,7 @@ public static class Partida
 
     public static void Main(string[] args)
     {
-        Iniciar(args.Length > 0 ? args[0] : "Escenario");
+        Iniciar(args.Length > 0 ? args[0] : null);
         string linea;
         while ((linea = Console.ReadLine()) != null)
         {
@@ -25,15 +25,18 @@ public static class Partida
         }
     }
 
-    /// <summary>A new launch: the lasting control_game_general first, then the named scene.</summary>
+    /// <summary>A new launch: the lasting control_game_general first, then the named scene (with
+    /// none, the tutorial when control_game_general offers it, else the fight) and its first frame,
+    /// so every command meets a started scene.</summary>
     public static void Iniciar(string escena)
     {
         Engine.Reset();
         CrossPlatformInputManager.SetAxis("Horizontal", 0);
         Engine.AddScene("Escenario", Escenas.Pelea);
         Engine.AddScene("Tutorial", Escenas.Tutorial);
-        new GameObject("control_game_general").AddComponent<control_game_general>();
-        SceneManager.LoadScene(escena);
+        control_game_general general = new GameObject("control_game_general").AddComponent<control_game_general>();
+        SceneManager.LoadScene(escena ?? (general.mostrartutorial() ? "Tutorial" : "Escenario"));
+        Engine.Frame(Cuadro);
     }
 
     public static void Ejecutar(string linea)
@@ -97,16 +100,24 @@ public static class Partida
         }
     }
 
-    /// <summary>The clock as its digit images show it, both life bars, the shields showing, what is
-    /// up on screen, the score total and the best score kept.</summary>
+    /// <summary>The clock as its digit images show it, both life bars, the shields showing, Kato's
+    /// place and lane, what is up on screen, the score screen's figures while it is up, the step the
+    /// tutorial asks for, the score total and the best score kept.</summary>
     public static string Estado()
     {
         string reloj = (Escenas.decenas.sprite == null ? "-" : Escenas.decenas.sprite.name) + (Escenas.unidades.sprite == null ? "-" : Escenas.unidades.sprite.name);
+        Vector3 kato = GameObject.Find("KATO").transform.position;
+        DesglosePuntos desglose = DesglosePuntos.objeto;
+        Animator pasos = GameObject.Find("canvas")?.GetComponent<Animator>();
         return "clock " + reloj
             + " | kato " + Escenas.barraKato.value.ToString("0.#", CultureInfo.InvariantCulture)
             + " | golem " + Escenas.barraGolem.value.ToString("0.#", CultureInfo.InvariantCulture)
             + " | shields " + Escenas.iconosEscudo.Count(i => i.activeSelf)
+            + " | at " + kato.x.ToString("0.#", CultureInfo.InvariantCulture) + ", " + kato.y.ToString("0.#", CultureInfo.InvariantCulture) + " lane " + playerposition.objeto.getlugar()
             + " | up: " + string.Join(", ", Escenas.letreros.Where(l => l.activeInHierarchy).Select(l => l.name))
+            + (desglose != null && desglose.gameObject.activeInHierarchy ? " | points: time " + desglose.tiempo.text + ", shields " + desglose.escudos.text + ", golem " + desglose.vidaGolem.text
+                + ", kato " + desglose.vidaKato.text + ", hits " + desglose.hits.text + ", total " + desglose.total.text : "")
+            + (pasos == null ? "" : " | step: " + string.Join(", ", new[] { "move_right", "move_left", "jump", "escudo", "fire", "especial", "salto2" }.Where(pasos.GetBool)))
             + " | score " + Escenas.puntaje.GetpuntajeFinal()
             + " | best " + PlayerPrefs.GetInt("puntacionmaxima", 0);
     }

@@ -11,6 +11,8 @@ public class TrabajosTests : Juego
     {
         PlayerPrefs.SetInt("puntacionmaxima", 1);
         Partida.Iniciar("Escenario");
+        // The launch shows a first frame: the score screen and its leaderboard button are hidden.
+        Assert.Contains("button leaderboard is hidden", Salida(() => J("press leaderboard")));
         J("wait 1.1");
         Assert.True(Sonido("rugidoGolem").isPlaying);
         J("wait 1");
@@ -236,17 +238,19 @@ public class TrabajosTests : Juego
     }
 
     [Fact]
-    public void Job13_PlayGames_SignInAgainAfterTwoSecondsAndKeptAcrossScenes()
+    public void Job13_PlayGames_TutorialOfferedOnceSignInAgainAfterTwoSecondsAndKeptAcrossScenes()
     {
         string salida = Salida(() =>
         {
-            Partida.Iniciar("Tutorial");
+            Partida.Iniciar(null);
             J("wait 2.2");
         });
+        Assert.Contains("scene Tutorial", salida);
         Assert.Equal(2, Veces(salida, "sign-in local_player"));
         control_game_general general = control_game_general.objeto;
         J("press skip", "wait 0.1");
         Assert.Same(general, control_game_general.objeto);
+        Assert.False(general.mostrartutorial());
         Assert.NotNull(GameObject.Find("control_game_general"));
     }
 
