@@ -73,6 +73,7 @@ public static class Partida
     }
 
     static float Numero(string texto) => float.Parse(texto, CultureInfo.InvariantCulture);
+    static string Cifra(float valor) => valor.ToString("0.#", CultureInfo.InvariantCulture);
 
     static void Pulsar(string nombre)
     {
@@ -110,10 +111,10 @@ public static class Partida
         DesglosePuntos desglose = DesglosePuntos.objeto;
         Animator pasos = GameObject.Find("canvas")?.GetComponent<Animator>();
         return "clock " + reloj
-            + " | kato " + Escenas.barraKato.value.ToString("0.#", CultureInfo.InvariantCulture)
-            + " | golem " + Escenas.barraGolem.value.ToString("0.#", CultureInfo.InvariantCulture)
+            + " | kato " + Cifra(Escenas.barraKato.value)
+            + " | golem " + Cifra(Escenas.barraGolem.value)
             + " | shields " + Escenas.iconosEscudo.Count(i => i.activeSelf)
-            + " | at " + kato.x.ToString("0.#", CultureInfo.InvariantCulture) + ", " + kato.y.ToString("0.#", CultureInfo.InvariantCulture) + " lane " + playerposition.objeto.getlugar()
+            + " | at " + Cifra(kato.x) + ", " + Cifra(kato.y) + " lane " + playerposition.objeto.getlugar()
             + " | up: " + string.Join(", ", Escenas.letreros.Where(l => l.activeInHierarchy).Select(l => l.name))
             + (desglose != null && desglose.gameObject.activeInHierarchy ? " | points: time " + desglose.tiempo.text + ", shields " + desglose.escudos.text + ", golem " + desglose.vidaGolem.text
                 + ", kato " + desglose.vidaKato.text + ", hits " + desglose.hits.text + ", total " + desglose.total.text : "")
