@@ -36,7 +36,7 @@ public class ColisionKato : MonoBehaviour
         katoblink = GameObject.Find("KATO_Char:polySurface3").GetComponent<SkinnedMeshRenderer>();
         katoBigotes = GameObject.Find("KATO_Char:Bigotes").GetComponent<SkinnedMeshRenderer>();
 
-        // The same enumerator is reused for every hit; StopCoroutine needs this reference to end
+        // Each hit starts a fresh enumerator in Update; StopCoroutine needs this reference to end
         // it.
         coroutine = BlinkingPlayer(3.0f, .09f);
     }
@@ -49,6 +49,7 @@ public class ColisionKato : MonoBehaviour
             // Blinking starts half a second after the hit, and One keeps it from starting more
             // than once per hit.
             if(time > 0.5f && One){
+                coroutine = BlinkingPlayer(3.0f, .09f);
                 StartCoroutine(coroutine);
                 One = false;
             }
@@ -98,9 +99,8 @@ public class ColisionKato : MonoBehaviour
     {
         while (duration > 0)
         {
-            // Subtracts only the frame delta, not the wait time, so the loop lasts far longer than
-            // the given duration.
-            duration -= Time.deltaTime;
+            // Each toggle uses up one wait of the given duration.
+            duration -= blinktime;
             katoblink.enabled = !katoblink.enabled;
             katoBigotes.enabled = !katoBigotes.enabled;
             yield return new WaitForSeconds(blinktime);

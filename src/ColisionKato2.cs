@@ -35,8 +35,8 @@ public class ColisionKato2 : MonoBehaviour {
         Kato = player_movimiento.player.anim;
         katoblink = GameObject.Find("KATO_Char:polySurface3").GetComponent<SkinnedMeshRenderer>();
         katoBigotes = GameObject.Find("KATO_Char:Bigotes").GetComponent<SkinnedMeshRenderer>();
-        // The enumerator is built once and reused, so StopCoroutine in Update stops this exact
-        // instance.
+        // Update builds a fresh enumerator for each hit and keeps it here, so StopCoroutine stops
+        // that exact instance.
         coroutine = BlinkingPlayer(3.0f, 0.09f);
     }
     
@@ -50,6 +50,7 @@ public class ColisionKato2 : MonoBehaviour {
             // frame.
             if (time > 0.5f && One == true)
             {
+                coroutine = BlinkingPlayer(3.0f, 0.09f);
                 StartCoroutine(coroutine);
                 One = false;
             }
@@ -92,9 +93,8 @@ public class ColisionKato2 : MonoBehaviour {
     {
         while (duration > 0)
         {
-            // Duration drops by frame time, not by blinktime, so the loop runs far more toggles
-            // than 3 s of wall time would suggest.
-            duration -= Time.deltaTime;
+            // Duration drops by blinktime, one wait per toggle.
+            duration -= blinktime;
             katoblink.enabled = !katoblink.enabled;
             katoBigotes.enabled = !katoBigotes.enabled;
             yield return new WaitForSeconds(blinktime);

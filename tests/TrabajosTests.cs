@@ -137,16 +137,26 @@ public class TrabajosTests : Juego
         J("wait 1");
         Assert.Equal(85, VidaKato);
         Renderer piel = GameObject.Find("KATO_Char:polySurface3").GetComponent<SkinnedMeshRenderer>();
-        bool parpadeo = false;
-        for (int i = 0; i < 10; i++)
+        bool Parpadea()
         {
-            J("wait 0.05");
-            parpadeo |= !piel.enabled;
+            bool parpadeo = false;
+            for (int i = 0; i < 10; i++)
+            {
+                J("wait 0.05");
+                parpadeo |= !piel.enabled;
+            }
+            return parpadeo;
         }
-        Assert.True(parpadeo);
+        Assert.True(Parpadea());
         J("touch sombraizq, KATO", "wait 1");
         Assert.Equal(85, VidaKato);
-        for (int i = 0; i < 6; i++) J("wait 0.6", "touch sombraizq, KATO", "wait 2.5");
+        // Every later hit blinks as the first did, through either collider.
+        for (int i = 0; i < 6; i++)
+        {
+            J("wait 0.6", i % 2 == 0 ? "touch sombraizqp, KATO" : "touch sombraizq, KATO", "wait 1");
+            if (i < 5) Assert.True(Parpadea());
+            J("wait 1");
+        }
         Assert.True(Arriba("golemwin"));
     }
 
