@@ -88,12 +88,9 @@ public class GolpesGolem : MonoBehaviour {
 	}
     public void hidden_avisos ()
     {
-        if (!intutorial)
-        {
-            zona1.SetActive(false);
-            zona2.SetActive(false);
-            zona3.SetActive(false);
-        }
+        zona1.SetActive(false);
+        zona2.SetActive(false);
+        zona3.SetActive(false);
     }
     void ejecutargolpe ()
     {

@@ -123,6 +123,13 @@ public class TrabajosTests : Juego
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Arriba("panelOscuro"));
         Assert.Equal(0, camara.position.y);
+
+        // The tutorial's golem sweeps too, and its warning zone goes again.
+        Partida.Iniciar("Tutorial");
+        J("wait 6.5", "touch KATO, pcentroderecha");
+        Hasta(() => Arriba("zona1") || Arriba("zona3"), 3);
+        J("touch KATO, pizquierda", "wait 2");
+        Assert.False(Arriba("zona1") || Arriba("zona3"));
     }
 
     [Fact]
