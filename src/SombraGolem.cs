@@ -14,6 +14,7 @@ public class SombraGolem : MonoBehaviour
     private bool without;
     private float time_without;
     private float time;
+    private float time_despacio;
     public SombraGolem other;
 
     public Animator anim;
@@ -36,8 +37,8 @@ public class SombraGolem : MonoBehaviour
         if (bajar)
         {
 
-            // bajar, subir and subirdespacio share one timer, so starting two at once makes them
-            // advance it together.
+            // bajar and subir share one timer and run one after the other; subirdespacio keeps its
+            // own.
             time += Time.deltaTime;
             if (time > 0.7)
             {
@@ -69,12 +70,12 @@ public class SombraGolem : MonoBehaviour
 
         if (subirdespacio)
         {
-            time += Time.deltaTime;
-            if (time > 1)
+            time_despacio += Time.deltaTime;
+            if (time_despacio > 1)
             {
                 subirdespacio = false;
                 anim.SetTrigger("subiendo");
-                time = 0;
+                time_despacio = 0;
             }
         }
 
@@ -84,6 +85,8 @@ public class SombraGolem : MonoBehaviour
     {
         anim.SetTrigger("quitar");
         without = true;
+        bajar = subir = barrido = subirdespacio = false;
+        time = 0;
     }
 
     public void ejecutar_bajando()

@@ -83,7 +83,11 @@ public class ReglasTests : Juego
         Pelear();
         J("touch KATO, pcentro");
         Animator sombra = GameObject.Find("sombracentro").GetComponent<Animator>(), sombraP = GameObject.Find("sombracentrop").GetComponent<Animator>();
-        Hasta(() => sombra.GetBool("bajando") || sombraP.GetBool("bajando"), 3);
+        // A shield block while the fist is on its way calls its shadow off.
+        Hasta(() => GolpesGolem.objeto.anim.GetBool("golpe2") || GolpesGolem.objeto.anim.GetBool("puño2"), 3);
+        J("press shield", "touch sombracentro, Escudo", "wait 1");
+        Assert.False(sombra.GetBool("bajando") || sombraP.GetBool("bajando"));
+        Hasta(() => sombra.GetBool("bajando") || sombraP.GetBool("bajando"), 5);
         Assert.True(sombra.GetBool("bajando") || sombraP.GetBool("bajando"));
         J("touch joint17, suelo");
         Renderer grieta = GameObject.Find("P2").GetComponent<Renderer>();
