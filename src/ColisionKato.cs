@@ -35,10 +35,6 @@ public class ColisionKato : MonoBehaviour
         Kato = player_movimiento.player.anim;
         katoblink = GameObject.Find("KATO_Char:polySurface3").GetComponent<SkinnedMeshRenderer>();
         katoBigotes = GameObject.Find("KATO_Char:Bigotes").GetComponent<SkinnedMeshRenderer>();
-
-        // Each hit starts a fresh enumerator in Update; StopCoroutine needs this reference to end
-        // it.
-        coroutine = BlinkingPlayer(3.0f, .09f);
     }
 
     void Update()
@@ -47,7 +43,7 @@ public class ColisionKato : MonoBehaviour
         {
             time += Time.deltaTime;
             // Blinking starts half a second after the hit, and One keeps it from starting more
-            // than once per hit.
+            // than once per hit. Each hit gets a fresh enumerator, kept for StopCoroutine.
             if(time > 0.5f && One){
                 coroutine = BlinkingPlayer(3.0f, .09f);
                 StartCoroutine(coroutine);

@@ -35,9 +35,6 @@ public class ColisionKato2 : MonoBehaviour {
         Kato = player_movimiento.player.anim;
         katoblink = GameObject.Find("KATO_Char:polySurface3").GetComponent<SkinnedMeshRenderer>();
         katoBigotes = GameObject.Find("KATO_Char:Bigotes").GetComponent<SkinnedMeshRenderer>();
-        // Update builds a fresh enumerator for each hit and keeps it here, so StopCoroutine stops
-        // that exact instance.
-        coroutine = BlinkingPlayer(3.0f, 0.09f);
     }
     
 	// Update is called once per frame
@@ -47,7 +44,7 @@ public class ColisionKato2 : MonoBehaviour {
         {
             time += Time.deltaTime;
             // Blinking starts 0.5 s after the hit and One keeps it from being started again every
-            // frame.
+            // frame. Each hit gets a fresh enumerator, kept for StopCoroutine.
             if (time > 0.5f && One == true)
             {
                 coroutine = BlinkingPlayer(3.0f, 0.09f);
