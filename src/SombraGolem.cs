@@ -86,7 +86,7 @@ public class SombraGolem : MonoBehaviour
         anim.SetTrigger("quitar");
         without = true;
         bajar = subir = barrido = subirdespacio = false;
-        time = 0;
+        time = time_despacio = 0;
     }
 
     public void ejecutar_bajando()
