@@ -23,8 +23,7 @@ public class lanzar_shuriken : MonoBehaviour {
     public void LanzarShuriken()
     {
         transform.LookAt(golem);
-        Rigidbody clone;
-        clone = Instantiate(shuriken, transform.position, Quaternion.Euler(-90f,0f,0f)) as Rigidbody;
+        Rigidbody clone = Instantiate(shuriken, transform.position, Quaternion.Euler(-90f,0f,0f));
         // The star is parented to the launcher, so it moves with it while flying.
         clone.transform.SetParent(transform);
         clone.transform.position = transform.position;
