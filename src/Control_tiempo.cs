@@ -33,10 +33,7 @@ public class Control_tiempo : MonoBehaviour {
 	/// clock to 60 and stops it.
 	/// </summary>
 	public void stoptime(){
-		int escudo_ = escudo.objeto.GetNumEscudos ();
-		float vida_kato = player_vida.objeto_vida.Getvida ();
-		float vida_golem = GolemVida.objeto.Getvida ();
-		puntajeGeneral.objeto.SendPoints ((int)vida_kato, (int)vida_golem, escudo_, (int)tiempo);
+		puntajeGeneral.objeto.SendPoints ((int)player_vida.objeto_vida.Getvida (), (int)GolemVida.objeto.Getvida (), escudo.objeto.GetNumEscudos (), (int)tiempo);
 		setimage(60);
 		tiempo = 60.0f;
 		ingame = false;
@@ -78,10 +75,8 @@ public class Control_tiempo : MonoBehaviour {
 
 
 	void finishtime(){
-		float vida_golem = GolemVida.objeto.Getvida ();
-		float vida_kato = player_vida.objeto_vida.Getvida ();
 		// The player wins only with strictly more life than the golem; a tie counts as a loss.
-		ControlGame.objeto.nexlevel (vida_golem < vida_kato);
+		ControlGame.objeto.nexlevel (GolemVida.objeto.Getvida () < player_vida.objeto_vida.Getvida ());
 
 		}
 

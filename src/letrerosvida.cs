@@ -16,10 +16,8 @@ public class letrerosvida : MonoBehaviour {
     }
     public void mostrar (Sprite sprite)
     {
-        int random;
         // Integer range 1..5 inclusive: picks one of the five damage labels at random.
-        random = Random.Range(1, 6);
-        switch (random)
+        switch (Random.Range(1, 6))
         {
             case 1:
                 anim.SetTrigger("damage1");
